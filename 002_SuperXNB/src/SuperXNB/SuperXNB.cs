@@ -1,7 +1,6 @@
 using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -34,6 +33,7 @@ namespace SuperXNB
         {
             graphics = new GraphicsDeviceManager(this);///创建图形设备管理器graphics
             Content.RootDirectory = "Content";///设置图形设备的资源内容根目录
+            graphics.ApplyChanges();///创建图形设备，SpriteBatch需要它
             spriteBatch = new SpriteBatch(GraphicsDevice);///将图形设备放在sprite批量处理上
         }
 
