@@ -93,7 +93,7 @@ namespace Microsoft.Xna.Framework.Content
         {
             using BinaryReader reader = new BinaryReader(File.OpenRead(Path.Combine(AppContext.BaseDirectory, RootDirectory, assetName + ".xnb")));
             byte[] header = reader.ReadBytes(6);///"XNB", platform, version, flags
-            if (header.Length < 6 || header[0] != 'X' || header[1] != 'N' || header[2] != 'B' || header[4] != 4 || header[5] != 0)
+            if (header[0] != 'X' || header[1] != 'N' || header[2] != 'B' || header[4] != 4 || header[5] != 0)
                 throw new InvalidDataException(assetName + " is not an uncompressed XNA 3.1 .xnb");
             reader.ReadInt32();///file size
             for (int readers = reader.Read7BitEncodedInt(); readers > 0; readers--)
