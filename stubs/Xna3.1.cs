@@ -1,4 +1,4 @@
-/// XNA Framework 3.1 stand-in: no registry serves XNA 3.1, so this plain replacement holds only what 001_part calls.
+/// XNA Framework 3.1 stand-in: no registry serves XNA 3.1, so this plain replacement holds only what src/BuildXnb3.1 calls.
 /// It has no window or graphics device; ContentManager.Load really reads uncompressed XNA 3.1 (.xnb version 4) textures.
 using System;
 using System.IO;
