@@ -30,7 +30,7 @@ namespace SuperXNB
             gameTexture = content.Load<Texture2D>(fileName);///使用图形资源的资源加载管理器内的加载函数来加载图形数据fileName路径中的文件
             RenderTarget2D tempRenderTarget2D = new RenderTarget2D(SuperXNB.graphics.GraphicsDevice, gameTexture.Width, gameTexture.Height, false, SurfaceFormat.Color, DepthFormat.Depth24Stencil8);///复制出图形数据的原始中间数据，绘制为局部图片对象。
             SuperXNB.graphics.GraphicsDevice.SetRenderTarget(tempRenderTarget2D);
-            SuperXNB.graphics.GraphicsDevice.Clear(Microsoft.Xna.Framework.Color.Red * 0);
+            SuperXNB.graphics.GraphicsDevice.Clear(Microsoft.Xna.Framework.Color.Transparent);
             SuperXNB.spriteBatch.Begin();///启动sprite批量处理模式
             SuperXNB.spriteBatch.Draw(gameTexture, Vector2.Zero, Microsoft.Xna.Framework.Color.White);
             SuperXNB.spriteBatch.End();///结束sprite的绘图操作
